@@ -3,10 +3,6 @@
  */
 namespace PocketStandard
 {
-	using ACS.Package;
-	using ACS;
-	using ACS.Classes;
-
 	public static class PocketStandardTechnik
 	{
 		public static PocketStandardTechnikSettings Settings;

@@ -6,9 +6,9 @@
  */
 namespace PocketStandard
 {
-	using ACS.Package;
+	using ACS = Pocket.ACS.Radix;
 
-	public class PocketStandardTechnikSettings : LorraRel.Radix.CommonSetting 
+	public class PocketStandardTechnikSettings : Pocket.ACS.Radix.CommonSetting 
 	{
 		/// <summary>
 		/// The initializers give the values held until a read succeeds. Both true defaults match

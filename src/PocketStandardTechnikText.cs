@@ -7,9 +7,7 @@
  */
 namespace PocketStandard
 {
-	using LorraRel.Radix;
-	using ACS;
-	using ACS.Classes;
+	using Pocket.ACS.Radix;
 
 	/// <summary>
 	/// An instance method writes these static fields, so a call on any instance changes what all

@@ -8,7 +8,7 @@ namespace PocketStandard
     using System.Windows.Forms;
     using System.ComponentModel;
     using System.Drawing;
-    using PocketStandardTechnik;
+    using static PocketStandardTechnik;
     using Pocket.ACS.Radix;
 
     public class fArtikelinfo: fACSArtikelinfo

@@ -8,7 +8,7 @@ namespace PocketStandard
 	using System.ComponentModel;
 	using System.Windows.Forms;
     using Pocket.ACS.Radix;
-    using PocketStandardTechnik;
+    using static PocketStandardTechnik;
 
     public class fBestellvorschlag:fACSBestellvorschlag
     {

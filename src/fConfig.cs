@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Pocket.RALNONO.Radix;
+using Pocket.ACS.Radix;
 
 namespace PocketStandard
 {
@@ -381,7 +381,7 @@ namespace PocketStandard
             edServer.Text = PocketStandardTechnik.Settings.WebService;
             edTimeout.Text = PocketStandardTechnik.Settings.Timeout.ToString();
             edBenutzer.Text = PocketStandardTechnik.Settings.User;
-            cbSprache.SelectedIndex = RALNONOText.SetLanguageIndex(PocketStandardTechnik.Settings.Language);
+            cbSprache.SelectedIndex = ACSText.SetLanguageIndex(PocketStandardTechnik.Settings.Language);
             cbWEBarcodeAnzeigen.Checked = PocketStandardTechnik.Settings.WEBarcodeAnzeigen;
             cbUmbuchungAuslieferung.Checked = PocketStandardTechnik.Settings.UmbuchungBeiAuslieferung;
             cbAufloesung.SelectedIndex = PocketStandardTechnik.Settings.Aufloesung;
@@ -410,19 +410,19 @@ namespace PocketStandard
             PocketStandardTechnikText pstt = new PocketStandardTechnikText();
             pstt.Initializiation(sprache);
 
-            this.Text = RALNONOText.Configuration;
-            tsArtikelinfo.Text = RALNONOText.Artikelinfo;
+            this.Text = ACSText.Configuration;
+            tsArtikelinfo.Text = ACSText.Artikelinfo;
             tsWareneingang.Text = PocketStandardTechnikText.Wareneingang;
             tsKommissionierung.Text = PocketStandardTechnikText.Kommissionierung;
-            tsUmbuchung.Text = RALNONOText.Umbuchung;
+            tsUmbuchung.Text = ACSText.Umbuchung;
 
-            laBenutzer.Text = RALNONOText.User;
-            btAbbrechen.Text = RALNONOText.Cancel;
-            laSprache.Text = RALNONOText.Language;
+            laBenutzer.Text = ACSText.User;
+            btAbbrechen.Text = ACSText.Cancel;
+            laSprache.Text = ACSText.Language;
             cbUmbuchungAuslieferung.Text = PocketStandardTechnikText.UmbuchungAuslieferung;
             cbWEBarcodeAnzeigen.Text = PocketStandardTechnikText.BarcodeAnzeigen;
             cbArtikelinfoWElesen.Text = PocketStandardTechnikText.ArtikelinfoWEberuecksichtigen;
-            btSpeichern.Text = RALNONOText.Speichern;
+            btSpeichern.Text = ACSText.Speichern;
             cbUmbuchungStellplatzVonHauptVorschlagen.Text = PocketStandardTechnikText.UmbuchungStellplatzVonHauptVorschlagen;
             cbUmbuchungStellplatzNachFuerNaechsteBuchungLeeren.Text = PocketStandardTechnikText.UmbuchungStellplatzNachFuerNaechsteBuchungLeeren;
         }
@@ -438,7 +438,7 @@ namespace PocketStandard
             PocketStandardTechnik.Settings.Aufloesung = cbAufloesung.SelectedIndex;
             PocketStandardTechnik.Settings.WebService = edServer.Text;
             PocketStandardTechnik.Settings.User = edBenutzer.Text.ToUpper();
-            PocketStandardTechnik.Settings.Language = RALNONOText.SetLanguageConfig(cbSprache.SelectedIndex);
+            PocketStandardTechnik.Settings.Language = ACSText.SetLanguageConfig(cbSprache.SelectedIndex);
             PocketStandardTechnik.Settings.WEBarcodeAnzeigen = cbWEBarcodeAnzeigen.Checked;
             PocketStandardTechnik.Settings.UmbuchungBeiAuslieferung = cbUmbuchungAuslieferung.Checked;
             PocketStandardTechnik.Settings.ArtikelinfoWElesen = cbArtikelinfoWElesen.Checked;
@@ -464,12 +464,12 @@ namespace PocketStandard
             }
             catch (Exception ex)
             {
-                message = RALNONOText.InternerFehler;
+                message = ACSText.InternerFehler;
                 system = ex.Message;
             }
             if (message != "")
             {
-                fRALNONOError f = new fRALNONOError(message, system, RALNONOText.ErrorMessage);
+                fACSError f = new fACSError(message, system, ACSText.ErrorMessage);
                 f.ShowDialog();
                 this.DialogResult = DialogResult.Cancel;
             }

@@ -53,7 +53,7 @@ namespace PocketStandard
 
             Common.SetFormSize(this);
 
-            oArtikelHelper = new ArtikelHelper(edArtikel, ArtikelHelper.ArtikelEditTextart.Artkode, null, null, ArtikelHelper.Masseinheitart.Lagermasseinheit, PocketStandardTechnik.Settings.Language, laInfo);
+            oArtikelHelper = new ArtikelHelper(edArtikel, ArtikelHelper.ArtikelEditTextart.ArtKode, null, null, ArtikelHelper.Masseinheitart.Lagermasseinheit, PocketStandardTechnik.Settings.Language, laInfo);
             oStellplatzHelper = new StellplatzHelper(edStellplatz, laInfo, PocketStandardTechnik.Settings.Language);
             oSeriennummerHelper = new SeriennummerHelper(edSeriennummer, laInfo, PocketStandardTechnik.Settings.Language);
         }

@@ -26,7 +26,7 @@ namespace PocketStandard
 			//
 			InitializeComponent();
 
-			LorraRel.Radix.Common.SetFormSize(this);
+			Pocket.ACS.Radix.Common.SetFormSize(this);
 
 			// The table style's MappingName is "VkLadelistePosition[]", so its three columns apply
 			// only when an array of that type is passed. Any other list shows the grid's default
@@ -42,15 +42,15 @@ namespace PocketStandard
 
 			this.laDifferenz.Text = PocketStandardTechnikText.Differenz;
 
-			this.btWeiter.Text = LorraRel.Radix.ACSText.GoOn;
+			this.btWeiter.Text = Pocket.ACS.Radix.ACSText.GoOn;
 
-			this.btClose.Text = LorraRel.Radix.ACSText.Cancel;
+			this.btClose.Text = Pocket.ACS.Radix.ACSText.Cancel;
 
-			this.dataGridTextBoxColumn1.HeaderText = LorraRel.Radix.ACSText.Artikel;
+			this.dataGridTextBoxColumn1.HeaderText = Pocket.ACS.Radix.ACSText.Artikel;
 			// The column styles are added in the order 1, 3, 2, so the grid shows Artikel, then
 			// Menge (VkMenge), then Gebucht (VkMengeErfasst).
 			this.dataGridTextBoxColumn2.HeaderText = PocketStandardTechnikText.Gebucht;
-			this.dataGridTextBoxColumn3.HeaderText = LorraRel.Radix.ACSText.Menge;
+			this.dataGridTextBoxColumn3.HeaderText = Pocket.ACS.Radix.ACSText.Menge;
 		}
 
 		private System.Windows.Forms.Button btClose;

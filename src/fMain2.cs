@@ -12,9 +12,8 @@ namespace PocketStandard
 	using System.Windows.Forms;
     using System.Data.SqlClient;
     using Pocket.ACS.Radix;
-    using PocketStandardTechnik;
+    using static PocketStandardTechnik;
     using Pocket.ACS.Radix.BenutzerNS;
-    using ACS;
 
     /// <summary>
     /// The class is named fMain2, while Program starts fMain, so this menu opens only when another

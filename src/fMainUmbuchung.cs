@@ -11,7 +11,7 @@ namespace PocketStandard
     using System.Drawing;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using PocketStandardTechnik;
+    using static PocketStandardTechnik;
     using Pocket.ACS.Radix.BenutzerNS;
 	using Pocket.ACS.Radix;
 

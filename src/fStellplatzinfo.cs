@@ -1,8 +1,8 @@
-using Pocket.RALNONO.Radix;
+using Pocket.ACS.Radix;
 
 namespace PocketStandard
 {
-    public class fStellplatzinfo : fRALNONOStellplatzinfo
+    public class fStellplatzinfo : fACSStellplatzinfo
     {
         private System.ComponentModel.IContainer components;
 

@@ -8,7 +8,7 @@ namespace PocketStandard
 {
     using System;
     using System.Windows.Forms;
-    using PocketStandardTechnik;
+    using static PocketStandardTechnik;
 	using Pocket.ACS.Radix;
 
     public class fUmbuchenEingang : fACSUmbuchenEingang
