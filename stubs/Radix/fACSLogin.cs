@@ -171,7 +171,7 @@ namespace Pocket.ACS.Radix
 			this.btAnmelden.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
 			this.btAnmelden.Location = new System.Drawing.Point(3, 389);
 			this.btAnmelden.Name = "btAnmelden";
-			this.btAnmelden.Size = new System.Drawing.Size(313, 38);
+			this.btAnmelden.Size = new System.Drawing.Size(130, 38);
 			this.btAnmelden.TabIndex = 30;
 			this.btAnmelden.Text = "Anmelden";
 			this.btAnmelden.Click += new System.EventHandler(this.btAnmelden_Click);
@@ -181,9 +181,9 @@ namespace Pocket.ACS.Radix
 			this.btAbbrechen.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
 						| System.Windows.Forms.AnchorStyles.Right)));
 			this.btAbbrechen.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Regular);
-			this.btAbbrechen.Location = new System.Drawing.Point(322, 389);
+			this.btAbbrechen.Location = new System.Drawing.Point(140, 389);
 			this.btAbbrechen.Name = "btAbbrechen";
-			this.btAbbrechen.Size = new System.Drawing.Size(313, 38);
+			this.btAbbrechen.Size = new System.Drawing.Size(495, 38);
 			this.btAbbrechen.TabIndex = 40;
 			this.btAbbrechen.Text = "Abbrechen";
 			this.btAbbrechen.Click += new System.EventHandler(this.btAbbrechen_Click);
