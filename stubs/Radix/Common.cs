@@ -27,7 +27,7 @@ namespace Pocket.ACS.Radix
 		/// </summary>
 		public static void SetFormSize(Form form)
 		{
-			if (Settings == null || Settings.Aufloesung <= 0)
+			if (Settings.Aufloesung <= 0)
 			{
 				return;
 			}
@@ -47,8 +47,7 @@ namespace Pocket.ACS.Radix
 		/// </summary>
 		public static void HandleNumKeyPress(object sender, KeyPressEventArgs e)
 		{
-			string separator = Settings == null ? "." : Settings.Dezimaltrennzeichen;
-			if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '-' && e.KeyChar.ToString() != separator)
+			if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != '-' && e.KeyChar.ToString() != Settings.Dezimaltrennzeichen)
 			{
 				e.Handled = true;
 			}
