@@ -349,10 +349,12 @@ namespace PocketStandard
             this.Controls.Add(this.btClose);
             this.Controls.Add(this.laInfo);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
             this.Name = "fMain";
             this.Text = "Menù";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.fMain_Load);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.fMain_KeyDown);
             this.ResumeLayout(false);
 
         }
