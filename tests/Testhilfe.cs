@@ -1,6 +1,7 @@
 /*
  * Test helpers: a fresh start (no user.config, the stand-in's data reloaded), the settings loaded
- * as fMain loads them, controls found by name, and the answers to the dialogs a job opens.
+ * as fMain loads them, fMain after a login, controls found by name, a scan into a box, and the
+ * answers to the dialogs a job opens.
  */
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -10,6 +11,7 @@ namespace PocketStandard.Tests
 	using System.Collections.Generic;
 	using System.IO;
 	using System.Linq;
+	using System.Reflection;
 	using System.Windows.Forms;
 	using Pocket.ACS.Radix;
 
@@ -24,6 +26,32 @@ namespace PocketStandard.Tests
 		public static void EinstellungenLaden()
 		{
 			PocketStandardTechnik.Settings = Common.LoadSettings<PocketStandardTechnikSettings>("PocketStandardTechnik");
+		}
+
+		/// <summary>
+		/// fMain shown after the login, for a user whose configuration is stored; the caller
+		/// disposes it.
+		/// </summary>
+		public static fMain Angemeldet(string benutzer, string passwort)
+		{
+			Config.WriteConfig("PocketStandardTechnik", "WebService", "http://localhost/Radix");
+			fMain menu = new fMain();
+			using (new Antworten().Bei<fACSLogin>(f => Anmelden(f, benutzer, passwort)))
+			{
+				menu.Show();
+			}
+			return menu;
+		}
+
+		/// <summary>
+		/// Puts the text into the box and ends it with Enter, through the form's own
+		/// box_KeyPress handler, as a scanner does.
+		/// </summary>
+		public static void Scannen(Form form, string box, string text)
+		{
+			Ctl<TextBox>(form, box).Text = text;
+			form.GetType().GetMethod(box + "_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(form, new object[] { Ctl<TextBox>(form, box), new KeyPressEventArgs('\r') });
 		}
 
 		public static T Ctl<T>(Form form, string name) where T : Control
@@ -47,11 +75,21 @@ namespace PocketStandard.Tests
 	internal sealed class Antworten : IDisposable
 	{
 		private readonly Queue<KeyValuePair<Type, Action<Form>>> schritte = new Queue<KeyValuePair<Type, Action<Form>>>();
-		private readonly Timer timer = new Timer { Interval = 50 };
+		private Timer timer;
 		private DateTime letzterSchritt = DateTime.Now;
 
 		public Antworten()
 		{
+			Starten();
+		}
+
+		/// <summary>
+		/// Mono does not fire a timer again while its Tick runs, so a step that opens a dialog
+		/// hands the watch on to a new timer first.
+		/// </summary>
+		private void Starten()
+		{
+			timer = new Timer { Interval = 50 };
 			timer.Tick += Tick;
 			timer.Start();
 		}
@@ -67,6 +105,20 @@ namespace PocketStandard.Tests
 			return this;
 		}
 
+		/// <summary>
+		/// Answers the next MessageBox (Mono's MessageBoxForm), handing its text on.
+		/// </summary>
+		public Antworten Meldung(Action<string> lesen, DialogResult antwort)
+		{
+			Type meldung = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
+			schritte.Enqueue(new KeyValuePair<Type, Action<Form>>(meldung, f =>
+			{
+				lesen((string)meldung.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+				f.DialogResult = antwort;
+			}));
+			return this;
+		}
+
 		private void Tick(object sender, EventArgs e)
 		{
 			Form[] offen = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToArray();
@@ -74,7 +126,12 @@ namespace PocketStandard.Tests
 			if (form != null)
 			{
 				letzterSchritt = DateTime.Now;
-				schritte.Dequeue().Value(form);
+				Action<Form> schritt = schritte.Dequeue().Value;
+				Timer laufend = timer;
+				laufend.Stop();
+				Starten();
+				schritt(form);
+				laufend.Dispose();
 			}
 			else if ((DateTime.Now - letzterSchritt).TotalSeconds > 10 && offen.Length > 0)
 			{

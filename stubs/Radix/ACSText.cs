@@ -44,6 +44,11 @@ namespace Pocket.ACS.Radix
 		public static string InventarKodeEingeben;
 		public static string AnmeldungFalsch;
 
+		// Messages of the scan helpers; {0} is the scanned text.
+		public static string ArtikelNichtGefunden;
+		public static string SeriennummerNichtGefunden;
+		public static string StellplatzNichtGefunden;
+
 		/// <summary>
 		/// fConfig's language list holds Default, DE, IT and EN; Default stores an empty code.
 		/// </summary>
@@ -100,6 +105,9 @@ namespace Pocket.ACS.Radix
 				MengeEingeben = "Menge eingeben";
 				InventarKodeEingeben = "Inventarkode eingeben";
 				AnmeldungFalsch = "Benutzer oder Passwort falsch";
+				ArtikelNichtGefunden = "Artikel {0} nicht gefunden";
+				SeriennummerNichtGefunden = "Seriennummer {0} nicht gefunden";
+				StellplatzNichtGefunden = "Stellplatz {0} im Depot nicht gefunden";
 			}
 			else if (inLanguage == "IT")
 			{
@@ -139,6 +147,9 @@ namespace Pocket.ACS.Radix
 				MengeEingeben = "Inserire quantità";
 				InventarKodeEingeben = "Inserire codice inventario";
 				AnmeldungFalsch = "Utente o password errati";
+				ArtikelNichtGefunden = "Articolo {0} non trovato";
+				SeriennummerNichtGefunden = "Numero di serie {0} non trovato";
+				StellplatzNichtGefunden = "Ubicazione {0} non trovata nel deposito";
 			}
 			else
 			{
@@ -178,6 +189,9 @@ namespace Pocket.ACS.Radix
 				MengeEingeben = "Insert quantity";
 				InventarKodeEingeben = "Insert inventory code";
 				AnmeldungFalsch = "Wrong user or password";
+				ArtikelNichtGefunden = "Article {0} not found";
+				SeriennummerNichtGefunden = "Serial number {0} not found";
+				StellplatzNichtGefunden = "Storing pos. {0} not found in the depot";
 			}
 		}
 	}

@@ -39,13 +39,22 @@ namespace Pocket.ACS.Radix
 
 		internal static XElement Find(string table, string column, string value)
 		{
-			return Rows(table).FirstOrDefault(row => string.Equals((string)row.Attribute(column), value, StringComparison.OrdinalIgnoreCase));
+			return value == null ? null : Rows(table).FirstOrDefault(row => string.Equals((string)row.Attribute(column), value, StringComparison.OrdinalIgnoreCase));
 		}
 
-		internal static string Konfiguration(string key)
+		/// <summary>
+		/// The ID that a configuration key holds for a table (Depot, Stellplatz, Lagerschablone).
+		/// </summary>
+		internal static string Konfiguration(string key, string table)
 		{
 			XElement row = Find("Konfiguration", "Key", key);
-			return row == null ? null : (string)row.Attribute("Value");
+			return row == null ? null : (string)row.Attribute(table);
+		}
+
+		internal static void Add(XElement row)
+		{
+			Rows(row.Name.LocalName);
+			daten.Root.Add(row);
 		}
 	}
 }

@@ -1,10 +1,12 @@
 /*
- * Stand-in for the framework's storage-location scan helper. Its lookup comes with the
- * goods-receipt issue; until then it throws NotImplementedException.
+ * Stand-in for the framework's storage-location scan helper, bound to a location box. It looks
+ * the location up in the stand-in server's data (RadixStore); it must lie in the given depot.
+ * Its message goes to laInfo.
  */
 namespace Pocket.ACS.Radix
 {
 	using System;
+	using System.Linq;
 	using System.Windows.Forms;
 	using Pocket.ACS.Radix.LagerNS;
 
@@ -12,19 +14,35 @@ namespace Pocket.ACS.Radix
 	{
 		public Stellplatz oStellplatz;
 
+		private readonly TextBox edStellplatz;
+		private readonly TextBox laInfo;
+
 		public StellplatzHelper(TextBox edStellplatz, TextBox laInfo, string language)
 		{
-			throw new NotImplementedException();
+			this.edStellplatz = edStellplatz;
+			this.laInfo = laInfo;
 		}
 
 		public bool Execute(string depotID)
 		{
-			throw new NotImplementedException();
+			string text = edStellplatz.Text.Trim();
+			oStellplatz = Lager.StellplatzAus(RadixStore.Rows("Stellplatz").FirstOrDefault(r =>
+				string.Equals((string)r.Attribute("Stplkode"), text, StringComparison.OrdinalIgnoreCase) && (string)r.Attribute("Depotid") == depotID));
+			if (oStellplatz == null)
+			{
+				Clear();
+				laInfo.Text = string.Format(ACSText.StellplatzNichtGefunden, text);
+				edStellplatz.Focus();
+				return false;
+			}
+			edStellplatz.Text = oStellplatz.Stplkode;
+			return true;
 		}
 
 		public void Clear()
 		{
-			throw new NotImplementedException();
+			oStellplatz = null;
+			edStellplatz.Text = "";
 		}
 	}
 }
