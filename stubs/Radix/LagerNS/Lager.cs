@@ -5,6 +5,7 @@
  */
 namespace Pocket.ACS.Radix.LagerNS
 {
+	using System;
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Xml.Linq;
@@ -98,7 +99,7 @@ namespace Pocket.ACS.Radix.LagerNS
 		}
 
 		/// <summary>
-		/// Moves the quantity from one depot and location to the other and records the movement.
+		/// Moves the quantity from one depot and location to the other.
 		/// With KontrolleVerfuegbarkeit.Pruefen the source must hold the quantity.
 		/// </summary>
 		public ServiceResult CreateLagerbuchung(string artid, string charge, string snid, decimal menge, bool mengeSpecified,
@@ -119,10 +120,7 @@ namespace Pocket.ACS.Radix.LagerNS
 			von.SetAttributeValue("Menge", (double)von.Attribute("Menge") - (double)menge);
 			nach.SetAttributeValue("Menge", (double)nach.Attribute("Menge") + (double)menge);
 
-			lagerbewegung = new Lagerbewegung { Lagbewid = "B" + (RadixStore.Rows("Lagerbewegung").Count() + 1) };
-			RadixStore.Add(new XElement("Lagerbewegung", new XAttribute("Lagbewid", lagerbewegung.Lagbewid), new XAttribute("Artid", artid),
-				new XAttribute("Snid", snid ?? ""), new XAttribute("Menge", menge), new XAttribute("Stplidvon", stplidVon ?? ""),
-				new XAttribute("Stplidnach", stplidNach ?? ""), new XAttribute("Lagerschabid", lagerschabid ?? ""), new XAttribute("UserID", userContext.UserID)));
+			lagerbewegung = new Lagerbewegung { Lagbewid = Guid.NewGuid().ToString() };
 			return Ergebnis(true, null);
 		}
 
