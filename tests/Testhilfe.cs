@@ -44,13 +44,18 @@ namespace PocketStandard.Tests
 		}
 
 		/// <summary>
-		/// Puts the text into the box and ends it with Enter, through the form's own
-		/// box_KeyPress handler, as a scanner does.
+		/// Puts the text into the box and ends it with Enter, through the form's own (or its base
+		/// form's) box_KeyPress handler, as a scanner does.
 		/// </summary>
 		public static void Scannen(Form form, string box, string text)
 		{
 			Ctl<TextBox>(form, box).Text = text;
-			form.GetType().GetMethod(box + "_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+			Type typ = form.GetType();
+			while (typ.GetMethod(box + "_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance) == null)
+			{
+				typ = typ.BaseType;
+			}
+			typ.GetMethod(box + "_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(form, new object[] { Ctl<TextBox>(form, box), new KeyPressEventArgs('\r') });
 		}
 

@@ -55,8 +55,8 @@ namespace PocketStandard.Tests
 				})
 				.Meldung(t => meldung = t, DialogResult.OK));
 
-			Assert.Equal(new[] { "Schraube M8x40", "Stk", "40", "A-01-01", "D:FILIALE=5, A-01-01=12", "Insert quantity",
-				"25", "D:FILIALE=5, A-01-01=12, B-01-01=15" }, gelesen);
+			Assert.Equal(new[] { "Schraube M8x40", "Stk", "40", "A-01-01", "D:FILIALE=5, A-01-01=12, TRANSIT=8", "Insert quantity",
+				"25", "D:FILIALE=5, A-01-01=12, TRANSIT=8, B-01-01=15" }, gelesen);
 			Assert.Equal("Booking saved", meldung);
 		}
 

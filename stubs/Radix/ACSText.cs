@@ -24,6 +24,9 @@ namespace Pocket.ACS.Radix
 		public static string Artikel;
 		public static string Seriennummer;
 		public static string Stellplatz;
+		public static string Von;
+		public static string Nach;
+		public static string Depot;
 		public static string Menge;
 		public static string Kode;
 		public static string Datum;
@@ -40,6 +43,7 @@ namespace Pocket.ACS.Radix
 		public static string ScanArtikel;
 		public static string ScanSeriennummer;
 		public static string ScanStellplatz;
+		public static string ScanDepot;
 		public static string MengeEingeben;
 		public static string InventarKodeEingeben;
 		public static string AnmeldungFalsch;
@@ -48,6 +52,7 @@ namespace Pocket.ACS.Radix
 		public static string ArtikelNichtGefunden;
 		public static string SeriennummerNichtGefunden;
 		public static string StellplatzNichtGefunden;
+		public static string DepotNichtGefunden;
 
 		/// <summary>
 		/// fConfig's language list holds Default, DE, IT and EN; Default stores an empty code.
@@ -86,6 +91,9 @@ namespace Pocket.ACS.Radix
 				Artikel = "Artikel";
 				Seriennummer = "Seriennummer";
 				Stellplatz = "Stellplatz";
+				Von = "Von";
+				Nach = "Nach";
+				Depot = "Depot";
 				Menge = "Menge";
 				Kode = "Kode";
 				Datum = "Datum";
@@ -102,12 +110,14 @@ namespace Pocket.ACS.Radix
 				ScanArtikel = "Artikel scannen";
 				ScanSeriennummer = "Seriennummer scannen";
 				ScanStellplatz = "Stellplatz scannen";
+				ScanDepot = "Depot scannen";
 				MengeEingeben = "Menge eingeben";
 				InventarKodeEingeben = "Inventarkode eingeben";
 				AnmeldungFalsch = "Benutzer oder Passwort falsch";
 				ArtikelNichtGefunden = "Artikel {0} nicht gefunden";
 				SeriennummerNichtGefunden = "Seriennummer {0} nicht gefunden";
 				StellplatzNichtGefunden = "Stellplatz {0} im Depot nicht gefunden";
+				DepotNichtGefunden = "Depot {0} nicht gefunden";
 			}
 			else if (inLanguage == "IT")
 			{
@@ -128,6 +138,9 @@ namespace Pocket.ACS.Radix
 				Artikel = "Articolo";
 				Seriennummer = "Numero di serie";
 				Stellplatz = "Ubicazione";
+				Von = "Da";
+				Nach = "A";
+				Depot = "Deposito";
 				Menge = "Quantità";
 				Kode = "Codice";
 				Datum = "Data";
@@ -144,12 +157,14 @@ namespace Pocket.ACS.Radix
 				ScanArtikel = "Scansionare articolo";
 				ScanSeriennummer = "Scansionare numero di serie";
 				ScanStellplatz = "Scansionare ubicazione";
+				ScanDepot = "Scansionare deposito";
 				MengeEingeben = "Inserire quantità";
 				InventarKodeEingeben = "Inserire codice inventario";
 				AnmeldungFalsch = "Utente o password errati";
 				ArtikelNichtGefunden = "Articolo {0} non trovato";
 				SeriennummerNichtGefunden = "Numero di serie {0} non trovato";
 				StellplatzNichtGefunden = "Ubicazione {0} non trovata nel deposito";
+				DepotNichtGefunden = "Deposito {0} non trovato";
 			}
 			else
 			{
@@ -170,6 +185,9 @@ namespace Pocket.ACS.Radix
 				Artikel = "Article";
 				Seriennummer = "Serial number";
 				Stellplatz = "Storing pos.";
+				Von = "From";
+				Nach = "To";
+				Depot = "Depot";
 				Menge = "Quantity";
 				Kode = "Code";
 				Datum = "Date";
@@ -186,12 +204,14 @@ namespace Pocket.ACS.Radix
 				ScanArtikel = "Scan article";
 				ScanSeriennummer = "Scan serial number";
 				ScanStellplatz = "Scan storing pos.";
+				ScanDepot = "Scan depot";
 				MengeEingeben = "Insert quantity";
 				InventarKodeEingeben = "Insert inventory code";
 				AnmeldungFalsch = "Wrong user or password";
 				ArtikelNichtGefunden = "Article {0} not found";
 				SeriennummerNichtGefunden = "Serial number {0} not found";
 				StellplatzNichtGefunden = "Storing pos. {0} not found in the depot";
+				DepotNichtGefunden = "Depot {0} not found";
 			}
 		}
 	}

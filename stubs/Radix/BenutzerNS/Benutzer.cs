@@ -1,10 +1,11 @@
 /*
  * Stand-in for the ERP server's user service (Benutzer), working on RadixStore: the sign-in that
- * fACSLogin calls. The per-user settings and the running check come with the transfer issue.
+ * fACSLogin calls, the per-user settings and the running check.
  */
 namespace Pocket.ACS.Radix.BenutzerNS
 {
 	using System;
+	using System.Linq;
 	using System.Xml.Linq;
 
 	public class Benutzer
@@ -24,14 +25,22 @@ namespace Pocket.ACS.Radix.BenutzerNS
 			return new ServiceResult { ResultOK = true };
 		}
 
+		/// <summary>
+		/// The stand-in server runs inside the program, so it answers whenever it is asked.
+		/// </summary>
 		public ServiceResult CheckWebserviceRunning()
 		{
-			throw new NotImplementedException();
+			return new ServiceResult { ResultOK = true };
 		}
 
+		/// <summary>
+		/// The user's value for the key; a key the user has no value for gives an empty Value.
+		/// </summary>
 		public ServiceResult getBenutzerEinstellung(string programm, string userID, string key, ref Radixeinstellung einstellung)
 		{
-			throw new NotImplementedException();
+			XElement row = RadixStore.Rows("Benutzereinstellung").FirstOrDefault(r => (string)r.Attribute("UserID") == userID && (string)r.Attribute("Key") == key);
+			einstellung = new Radixeinstellung { Key = key, Value = row == null ? "" : (string)row.Attribute("Value") };
+			return new ServiceResult { ResultOK = true };
 		}
 	}
 
