@@ -15,9 +15,10 @@ namespace PocketStandard.Tests
 	{
 		/// <summary>
 		/// Logs the user in, opens fMain's transfer menu, presses its button and lets the action
-		/// work in the transfer form that opens; the form is then cancelled.
+		/// work in the transfer form that opens; the form is then cancelled. info reads the article
+		/// info that the action opens.
 		/// </summary>
-		private static void Umbuchung<T>(string benutzer, string button, Action<T> action) where T : Form
+		private static void Umbuchung<T>(string benutzer, string button, Action<T> action, Action<fArtikelinfo> info = null) where T : Form
 		{
 			using (fMain menu = Angemeldet(benutzer, benutzer.ToLower()))
 			using (Antworten antworten = new Antworten()
@@ -30,10 +31,11 @@ namespace PocketStandard.Tests
 				{
 					action(f);
 					Ctl<Button>(f, "btAbbrechen").PerformClick();
-				}))
+				})
+				.Bei<fArtikelinfo>(f => { info(f); f.Close(); }))
 			{
 				Ctl<Button>(menu, "btUmbuchung").PerformClick();
-				Assert.Equal(0, antworten.Offen);
+				Assert.Equal(info == null ? 1 : 0, antworten.Offen);
 			}
 		}
 
@@ -70,7 +72,7 @@ namespace PocketStandard.Tests
 		}
 
 		[Fact]
-		public void Intern_BuchtZwischenZweiStellplaetzen()
+		public void Intern_BuchtZwischenZweiStellplaetzen_IZeigtDenArtikel()
 		{
 			NeuerStart();
 			List<string> gelesen = new List<string>();
@@ -89,9 +91,11 @@ namespace PocketStandard.Tests
 				gelesen.Add(Text(f, "edMenge"));
 				Scannen(f, "edStellplatzVon", "A-01-01");
 				gelesen.Add(Text(f, "edMenge"));
-			});
+				Ctl<Button>(f, "btnInfo").PerformClick();
+				gelesen.Add(Text(f, "laInfo"));
+			}, info => gelesen.Add(Text(info, "laArtikelbeschr")));
 
-			Assert.Equal(new[] { "Scan storing pos.", "", "12", "Booking saved", "", "5", "7" }, gelesen);
+			Assert.Equal(new[] { "Scan storing pos.", "", "12", "Booking saved", "", "5", "7", "Schraube M8x40", "Scan storing pos." }, gelesen);
 		}
 
 		[Fact]

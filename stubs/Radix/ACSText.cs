@@ -38,6 +38,7 @@ namespace Pocket.ACS.Radix
 		public static string Buchen;
 		public static string Speichern;
 		public static string GoOn;
+		public static string Schliessen;
 		public static string Anmelden;
 
 		public static string ScanArtikel;
@@ -105,6 +106,7 @@ namespace Pocket.ACS.Radix
 				Buchen = "Buchen";
 				Speichern = "Speichern";
 				GoOn = "Weiter";
+				Schliessen = "Schließen";
 				Anmelden = "Anmelden";
 
 				ScanArtikel = "Artikel scannen";
@@ -152,6 +154,7 @@ namespace Pocket.ACS.Radix
 				Buchen = "Registra";
 				Speichern = "Salva";
 				GoOn = "Avanti";
+				Schliessen = "Chiudi";
 				Anmelden = "Accedi";
 
 				ScanArtikel = "Scansionare articolo";
@@ -199,6 +202,7 @@ namespace Pocket.ACS.Radix
 				Buchen = "Book";
 				Speichern = "Save";
 				GoOn = "Go on";
+				Schliessen = "Close";
 				Anmelden = "Login";
 
 				ScanArtikel = "Scan article";
