@@ -207,7 +207,7 @@ else if(inLanguage=="IT")
 				MengeGroesserMengeLadelisteWeiter = "Quantità > quantità packinglist. Continuare?";
 				MengeGroesserMengeLadeliste = "Quantità maggiore della quantità della packinglist";
 				Menge0AbfrageWeiter = "Quantità è 0. Continuare?";
-				MengeUngleich0 = "Quantità deve essere 0";
+				MengeUngleich0 = "Quantità non deve essere 0";
 				MengeAufStellplatzNichtAusreichend = "Quantità dell'ubicazione non sufficiente";
 
 				Abgeschlossen = "Concluso";
@@ -278,7 +278,7 @@ else
 				MengeGroesserMengeLadelisteWeiter = "Quantity > packinglist quantity. Go on anyway?";
 				MengeGroesserMengeLadeliste = "Quantity bigger than packinglist quantity";
 				Menge0AbfrageWeiter = "Quantity is 0. Go on anyway?";
-				MengeUngleich0 = "Quantity must be 0";
+				MengeUngleich0 = "Quantity must not be 0";
 				MengeAufStellplatzNichtAusreichend = "Storing pos. quantity not sufficient";
 
 				Abgeschlossen = "Closed";

@@ -166,7 +166,7 @@ namespace Pocket.ACS.Radix.LagerNS
 		/// <summary>
 		/// The one stock row of exactly this article, serial, depot and location, added when new.
 		/// </summary>
-		private static XElement BestandZeile(string artid, string snid, string depotid, string stplid)
+		internal static XElement BestandZeile(string artid, string snid, string depotid, string stplid)
 		{
 			XElement row = RadixStore.Rows("Bestand").FirstOrDefault(r => (string)r.Attribute("Artid") == artid && (string)r.Attribute("Snid") == (snid ?? "")
 				&& (string)r.Attribute("Depotid") == depotid && (string)r.Attribute("Stplid") == (stplid ?? ""));
