@@ -573,6 +573,7 @@ namespace PocketStandard
 			this.edMenge.Size = new System.Drawing.Size(69, 23);
 			this.edMenge.TabIndex = 60;
 			this.edMenge.GotFocus += new System.EventHandler(this.edTextbox_GotFocus);
+			this.edMenge.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.edMenge_KeyPress);
 			// 
 			// edInventarkodes
 			// 

@@ -44,19 +44,14 @@ namespace PocketStandard.Tests
 		}
 
 		/// <summary>
-		/// Puts the text into the box and ends it with Enter, through the form's own (or its base
-		/// form's) box_KeyPress handler, as a scanner does.
+		/// Puts the text into the box and ends it with Enter, raised on the box as a scanner's
+		/// keystroke is, so it reaches the handlers the form registered.
 		/// </summary>
 		public static void Scannen(Form form, string box, string text)
 		{
-			Ctl<TextBox>(form, box).Text = text;
-			Type typ = form.GetType();
-			while (typ.GetMethod(box + "_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance) == null)
-			{
-				typ = typ.BaseType;
-			}
-			typ.GetMethod(box + "_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-				.Invoke(form, new object[] { Ctl<TextBox>(form, box), new KeyPressEventArgs('\r') });
+			TextBox feld = Ctl<TextBox>(form, box);
+			feld.Text = text;
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(feld, new object[] { new KeyPressEventArgs('\r') });
 		}
 
 		public static T Ctl<T>(Form form, string name) where T : Control

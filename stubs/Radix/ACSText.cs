@@ -12,6 +12,7 @@ namespace Pocket.ACS.Radix
 		public static string UmbuchungEingang;
 		public static string UmbuchungAusgang;
 		public static string UmbuchungGespeichert;
+		public static string Gespeichert;
 		public static string StellplatzInfo;
 		public static string Artikelinfo;
 		public static string Inventar;
@@ -80,6 +81,7 @@ namespace Pocket.ACS.Radix
 				UmbuchungEingang = "Interner Eingang";
 				UmbuchungAusgang = "Interner Ausgang";
 				UmbuchungGespeichert = "Buchung gespeichert";
+				Gespeichert = "Gespeichert";
 				StellplatzInfo = "Stellplatz-Info";
 				Artikelinfo = "Artikelinfo";
 				Inventar = "Inventar";
@@ -128,6 +130,7 @@ namespace Pocket.ACS.Radix
 				UmbuchungEingang = "Entrata interna";
 				UmbuchungAusgang = "Uscita interna";
 				UmbuchungGespeichert = "Registrazione salvata";
+				Gespeichert = "Salvato";
 				StellplatzInfo = "Info ubicazione";
 				Artikelinfo = "Info articolo";
 				Inventar = "Inventario";
@@ -176,6 +179,7 @@ namespace Pocket.ACS.Radix
 				UmbuchungEingang = "Internal incoming";
 				UmbuchungAusgang = "Internal outgoing";
 				UmbuchungGespeichert = "Booking saved";
+				Gespeichert = "Saved";
 				StellplatzInfo = "Storing pos. info";
 				Artikelinfo = "Article info";
 				Inventar = "Inventory";

@@ -22,13 +22,7 @@ namespace Pocket.ACS.Radix.LagerNS
 			{
 				return new Depot { Result = new ServiceResult { ResultOK = false, Exceptionmessage = "Depot " + key + " nicht konfiguriert" } };
 			}
-			return new Depot
-			{
-				Depotid = (string)row.Attribute("Depotid"),
-				Depotkode = (string)row.Attribute("Depotkode"),
-				Depotsummejestellplatz = (int)row.Attribute("Depotsummejestellplatz"),
-				Result = new ServiceResult { ResultOK = true }
-			};
+			return DepotAus(row);
 		}
 
 		public ServiceResult GetStellplatzAusKonfig(string key, out Stellplatz stellplatz)
@@ -122,6 +116,17 @@ namespace Pocket.ACS.Radix.LagerNS
 
 			lagerbewegung = new Lagerbewegung { Lagbewid = Guid.NewGuid().ToString() };
 			return Ergebnis(true, null);
+		}
+
+		internal static Depot DepotAus(XElement row)
+		{
+			return new Depot
+			{
+				Depotid = (string)row.Attribute("Depotid"),
+				Depotkode = (string)row.Attribute("Depotkode"),
+				Depotsummejestellplatz = (int)row.Attribute("Depotsummejestellplatz"),
+				Result = new ServiceResult { ResultOK = true }
+			};
 		}
 
 		internal static Stellplatz StellplatzAus(XElement row)
