@@ -89,7 +89,8 @@ namespace Pocket.ACS.Radix
 		/// <summary>
 		/// Reads a GS1-128 scan, "01" GTIN-14 then "21" serial and "30" quantity, each of these
 		/// ended by GS or by the end (also written "(01)...(21)...(30)..."), and looks the article
-		/// up by the EAN-13 inside the GTIN. Any other text goes the Execute way.
+		/// up by the EAN-13 inside the GTIN; a quantity that is no number reads as 0. Any other text
+		/// goes the Execute way.
 		/// </summary>
 		public bool ExecuteArtikelSeriennummer()
 		{
@@ -114,7 +115,7 @@ namespace Pocket.ACS.Radix
 				}
 				else if (feld.StartsWith("30"))
 				{
-					MengeFromScanEAN128 = double.Parse(feld.Substring(2));
+					double.TryParse(feld.Substring(2), out MengeFromScanEAN128);
 				}
 			}
 			edArtikel.Text = gtin.StartsWith("0") ? gtin.Substring(1) : gtin;
