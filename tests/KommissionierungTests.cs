@@ -72,6 +72,7 @@ namespace PocketStandard.Tests
 					Ctl<Button>(f, "btSpeichernBewegung").PerformClick();
 					gelesen.Add(Text(f, "edArtikelToScan"));
 					Scannen(f, "edLadeliste", "1002");
+					Scannen(f, "edLadeliste", Text(f, "edLadeliste"));
 					gelesen.AddRange(new[] { Text(f, "edLadeliste"), Position(f) });
 					Scannen(f, "edLadeliste", "9999");
 					gelesen.Add(Text(f, "laInfo"));

@@ -16,7 +16,7 @@ namespace Pocket.ACS.Radix.VerkaufNS
 		/// </summary>
 		public ServiceResult GetLadelisteByID(string vklfsID, string vklfskey, string language, int art, bool artSpecified, bool mitPositionen, bool mitPositionenSpecified, ref VkLadeliste ladeliste)
 		{
-			XElement row = RadixStore.Find("Ladeliste", "VklfsID", vklfsID) ?? RadixStore.Find("Ladeliste", "Vklfskey", vklfskey);
+			XElement row = RadixStore.Find("Ladeliste", "VklfsID", vklfsID) ?? RadixStore.Find("Ladeliste", "Vklfskey", vklfsID);
 			if (row == null || (int)row.Attribute("Offen") == 0)
 			{
 				return Ergebnis(false, "Ladeliste " + vklfsID + (row == null ? " nicht gefunden" : " ist ausgeliefert"));
