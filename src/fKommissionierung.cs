@@ -998,12 +998,13 @@ namespace PocketStandard
         private void btNext_Click(object sender, EventArgs e)
         {
             iPosIndexReaded = iPosIndexReaded + 1;
-            InitBew();
 
-            if (iPosIndexReaded >= liLadelistenpositionen.Count())
+            if (iPosIndexReaded > liLadelistenpositionen.Count())
             {
-                iPosIndexReaded = -1;
+                iPosIndexReaded = 0;
             }
+
+            InitBew();
 
         }
 

@@ -93,6 +93,30 @@ namespace PocketStandard.Tests
 		}
 
 		[Fact]
+		public void NachDemEnde_SpeichernBleibtBeimEnde_NFaengtVorneAn()
+		{
+			NeuerStart();
+			List<string> gelesen = new List<string>();
+			Kommissionierung(new Antworten()
+				.Bei<fKommissionierung>(f =>
+				{
+					Scannen(f, "edLadeliste", "1001");
+					Ctl<Button>(f, "btNext").PerformClick();
+					Ctl<Button>(f, "btNext").PerformClick();
+					Scannen(f, "edSeriennummer", "BM500-0003");
+					Scannen(f, "edStellplatz", "B-01-01");
+					Scannen(f, "edVkMenge", "0.5");
+					gelesen.Add(Text(f, "edArtikelToScan"));
+					Ctl<Button>(f, "btNext").PerformClick();
+					gelesen.Add(Position(f));
+					Ctl<Button>(f, "btBeenden").PerformClick();
+				})
+				.Meldung(t => gelesen.Add(t), DialogResult.OK));
+
+			Assert.Equal(new[] { "Booking saved", "End", "B-01-01 BM-500 1 0.5 Stk" }, gelesen);
+		}
+
+		[Fact]
 		public void Ausliefern_DifferenzenAbbruchBleibtOffen_WeiterLiefertAus_KolliGewichtEtikett()
 		{
 			NeuerStart();
