@@ -607,7 +607,7 @@ namespace PocketStandard
         {
             if (oLadeliste != null && oArtikelHelper.oArtikel != null &&
                 (oArtikelHelper.oArtikel.Artseriennummer == 0 || oSeriennummerHelper.oSeriennummer != null) &&
-                (oStellplatzHelper.oStellplatz != null || oArtikelHelper.oArtikel.Artlagerbewegung == 1))
+                (oStellplatzHelper.oStellplatz != null || oArtikelHelper.oArtikel.Artlagerbewegung == 0))
             {
                 if (oLadelisteposition != null)
                 {
@@ -810,7 +810,7 @@ namespace PocketStandard
         {
             if (KontrolleBewegung())
             {
-                if (oLadelisteposition.ArtID != oArtikelHelper.oArtikel.Artid)
+                if (oLadelisteposition == null || oLadelisteposition.ArtID != oArtikelHelper.oArtikel.Artid)
                 {
                     laInfo.Text = PocketStandardTechnikText.ArtikelFalsch;
                     edArtikel.Focus();
@@ -906,6 +906,7 @@ namespace PocketStandard
             {
                 fLadelisteDifferenzen fDifferenzen = new fLadelisteDifferenzen(liLadelistebewDifferenzen);
                 ladeAbschliessen = fDifferenzen.ShowDialog() == DialogResult.OK;
+                fDifferenzen.Dispose();
             }
 
             if (ladeAbschliessen)
@@ -920,6 +921,7 @@ namespace PocketStandard
                     laInfo.Text = PocketStandardTechnikText.Abgeschlossen;
                     fKommissionierungAbschluss fka = new fKommissionierungAbschluss(oLadeliste);
                     fka.ShowDialog();
+                    fka.Dispose();
                     this.Close();
                 }
                 else
@@ -932,6 +934,7 @@ namespace PocketStandard
                     {
                         fACSError fE = new fACSError(Common.GetErrorFromServiceResult(oServiceResult2, PocketStandardTechnik.Settings.Language), Common.GetErrorFromServiceResult(oServiceResult2, PocketStandardTechnik.Settings.Language), "Information");
                         fE.ShowDialog();
+                        fE.Dispose();
                     }
                 }
             }

@@ -162,8 +162,8 @@ namespace PocketStandard {
     #region Button Events
     private void btColli_Click(object sender, EventArgs e) {
       int iAnzahlKolli = 0;
-      if (!string.IsNullOrEmpty(edAnzahlKolli.Text) && Convert.ToInt32(edAnzahlKolli.Text) > 0) {
-        iAnzahlKolli = Convert.ToInt32(edAnzahlKolli.Text);
+      if (int.TryParse(edAnzahlKolli.Text, out iAnzahlKolli) && iAnzahlKolli < 0) {
+        iAnzahlKolli = 0;
       }
       iAnzahlKolli++;
       edAnzahlKolli.Text = iAnzahlKolli.ToString("g");
@@ -177,6 +177,7 @@ namespace PocketStandard {
             var result = VerkaufProxy.Try(q => q.CreateJobexecparameterForPrintingAdressetiketteFromLadeliste(this.oLadeliste.DokID, Convert.ToInt32(edAnzahlKolli.Text), true));
             if (!result.ResultOK) {
               laInfo.Text = Common.GetErrorFromServiceResult(result, PocketStandardTechnik.Settings.Language);
+              MessageBox.Show(laInfo.Text, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
           }
           this.Close();
@@ -189,8 +190,15 @@ namespace PocketStandard {
     private bool SetGewichtKolli() {
       bool bResult = false;
       int iAnzahlKolli = 0;
-      if (!string.IsNullOrEmpty(edAnzahlKolli.Text) && Convert.ToInt32(edAnzahlKolli.Text) > 0) {
-        iAnzahlKolli = Convert.ToInt32(edAnzahlKolli.Text);
+      try {
+        if (!string.IsNullOrEmpty(edAnzahlKolli.Text) && Convert.ToInt32(edAnzahlKolli.Text) > 0) {
+          iAnzahlKolli = Convert.ToInt32(edAnzahlKolli.Text);
+        }
+      }
+      catch (Exception ex) {
+        edAnzahlKolli.Text = "";
+        laInfo.Text = PocketStandardTechnikText.AnzahlKolli + " " + ex.Message;
+        return (false);
       }
 
       decimal iGewicht = 0;
@@ -219,6 +227,7 @@ namespace PocketStandard {
         }
       }
       else {
+        laInfo.Text = PocketStandardTechnikText.GewichtEingeben;
         return (bResult);
 
       }

@@ -143,6 +143,10 @@ namespace PocketStandard.Tests
 				.Bei<fLadelisteDifferenzen>(d => Ctl<Button>(d, "btWeiter").PerformClick())
 				.Bei<fKommissionierungAbschluss>(a =>
 				{
+					Ctl<TextBox>(a, "edAnzahlKolli").Text = "!";
+					Ctl<Button>(a, "btSpeichern").PerformClick();
+					gelesen.Add(Text(a, "laInfo").Substring(0, 18) + "|" + Text(a, "edAnzahlKolli"));
+					Ctl<TextBox>(a, "edAnzahlKolli").Text = "99999999999";
 					Ctl<Button>(a, "btColli").PerformClick();
 					Ctl<Button>(a, "btColli").PerformClick();
 					Ctl<TextBox>(a, "edGewicht").Text = "12.5";
@@ -162,7 +166,7 @@ namespace PocketStandard.Tests
 
 			XElement ladeliste = RadixStore.Find("Ladeliste", "VklfsID", "1001");
 			XElement druckauftrag = RadixStore.Rows("Druckauftrag").Single();
-			Assert.Equal(new[] { "SCHRAUBE-M8 5/3, BM-500 1/0", "LL-1001", "LL-1002" }, gelesen);
+			Assert.Equal(new[] { "SCHRAUBE-M8 5/3, BM-500 1/0", "LL-1001", "Number of packages|", "LL-1002" }, gelesen);
 			Assert.Equal(new[] { "2", "12.5", "DOK-1001", "2" }, new[] { (string)ladeliste.Attribute("Kolli"), (string)ladeliste.Attribute("Gewicht"),
 				(string)druckauftrag.Attribute("DokID"), (string)druckauftrag.Attribute("Anzahl") });
 			Assert.Equal(9, (double)RadixStore.Rows("Bestand").Single(r => (string)r.Attribute("Stplid") == "S1").Attribute("Menge"));
@@ -176,6 +180,11 @@ namespace PocketStandard.Tests
 			Kommissionierung(new Antworten()
 				.Bei<fKommissionierung>(f =>
 				{
+					Scannen(f, "edLadeliste", "1002");
+					Scannen(f, "edSeriennummer", "BM500-0001");
+					Scannen(f, "edStellplatz", "A-01-01");
+					Scannen(f, "edVkMenge", "1");
+					gelesen.Add(Text(f, "laInfo"));
 					Scannen(f, "edLadeliste", "1002");
 					Scannen(f, "edArtikel", "SCHRAUBE-M8");
 					Scannen(f, "edStellplatz", "A-01-01");
@@ -201,7 +210,7 @@ namespace PocketStandard.Tests
 					Ctl<Button>(a, "btSpeichern").PerformClick();
 				}));
 
-			Assert.Equal(new[] { "2", "Quantity is 0. Go on anyway?", "Quantity must not be 0",
+			Assert.Equal(new[] { "Wrong article!", "2", "Quantity is 0. Go on anyway?", "Quantity must not be 0",
 				"Quantity > packinglist quantity. Go on anyway?", "Quantity bigger than packinglist quantity", "End" }, gelesen);
 			Assert.Equal(0, (double)RadixStore.Rows("Bestand").Single(r => (string)r.Attribute("Stplid") == "S1").Attribute("Menge"));
 		}
