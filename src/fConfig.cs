@@ -471,6 +471,7 @@ namespace PocketStandard
             {
                 fACSError f = new fACSError(message, system, ACSText.ErrorMessage);
                 f.ShowDialog();
+                f.Dispose();
                 this.DialogResult = DialogResult.Cancel;
             }
             else

@@ -138,6 +138,7 @@ namespace PocketStandard
 		{
 			fConfig f = new fConfig();
 			f.ShowDialog();
+			f.Dispose();
 			InitTexte();
 
             //Titel (Version + Benutzername)
@@ -152,42 +153,49 @@ namespace PocketStandard
 		{
 			fWareneingang f = new fWareneingang();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		private void btUmbuchung_Click(object sender, System.EventArgs e)
 		{
 			fMainUmbuchung f = new fMainUmbuchung();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		private void btKommissionierung_Click(object sender, System.EventArgs e)
 		{
 			fKommissionierung f = new fKommissionierung();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		private void btInventar_Click(object sender, System.EventArgs e)
 		{
 			fInventar f = new fInventar();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		private void btMain2_Click(object sender, System.EventArgs e)
 		{
 			fMain2 f = new fMain2();
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		private void btArtikelInfo_Click(object sender, System.EventArgs e)
 		{
             fArtikelinfo f = new fArtikelinfo("");
 			f.ShowDialog();
+			f.Dispose();
         }
 
         private void btStellplatzInfo_Click(object sender, System.EventArgs e)
         {
             fStellplatzinfo f = new fStellplatzinfo();
             f.ShowDialog();
+            f.Dispose();
         }
 
 		/// <summary>

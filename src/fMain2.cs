@@ -176,6 +176,7 @@ namespace PocketStandard
         {
             fInventar fInv = new fInventar();
             fInv.ShowDialog();
+            fInv.Dispose();
         }
         #endregion 
 
@@ -183,6 +184,7 @@ namespace PocketStandard
         {
             fZuweisungBarcode fZuweisungBarcode = new fZuweisungBarcode();
             fZuweisungBarcode.ShowDialog();
+            fZuweisungBarcode.Dispose();
         }
 
         private void fMain2_Load(object sender, EventArgs e)
@@ -196,6 +198,7 @@ namespace PocketStandard
         {
             fBestellvorschlag fbestellvorschlag = new fBestellvorschlag();
             fbestellvorschlag.ShowDialog();
+            fbestellvorschlag.Dispose();
         }
 
         private void btnArtikeldepotdaten_Click(object sender, EventArgs e)
@@ -204,6 +207,7 @@ namespace PocketStandard
             // Settings value is passed into it here.
             fACSArtikeldepotdaten fartdepotdaten = new fACSArtikeldepotdaten();
             fartdepotdaten.ShowDialog();
+            fartdepotdaten.Dispose();
         }
 }
 }

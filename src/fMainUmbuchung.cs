@@ -203,6 +203,7 @@ namespace PocketStandard
             this.checkWS();
             fUmbuchenIntern fumbuchenintern = new fUmbuchenIntern();
             fumbuchenintern.ShowDialog();
+            fumbuchenintern.Dispose();
         }
         #endregion 
 
@@ -212,6 +213,7 @@ namespace PocketStandard
             this.checkWS();
             fUmbuchenAusgang fumbuchenausgang = new fUmbuchenAusgang();
             fumbuchenausgang.ShowDialog();
+            fumbuchenausgang.Dispose();
         }
         #endregion 
 
@@ -221,6 +223,7 @@ namespace PocketStandard
             this.checkWS();
             fUmbuchenEingang fumbucheneingang = new fUmbuchenEingang();
             fumbucheneingang.ShowDialog();
+            fumbucheneingang.Dispose();
         }
         #endregion 
     }

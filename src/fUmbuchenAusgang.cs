@@ -46,6 +46,7 @@ namespace PocketStandard
             {
                 fArtikelinfo farinfo = new fArtikelinfo(artkode.Trim());
                 farinfo.ShowDialog();
+                farinfo.Dispose();
 
                 CheckDataSetFocus();
             }

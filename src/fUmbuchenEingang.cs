@@ -42,6 +42,7 @@ namespace PocketStandard
             {
                 fArtikelinfo farinfo = new fArtikelinfo(artkode.Trim());
                 farinfo.ShowDialog();
+                farinfo.Dispose();
 
                 // Runs only after the modal fArtikelinfo has closed, because ShowDialog blocks
                 // until then.

@@ -48,6 +48,7 @@ namespace PocketStandard
             {
                 fArtikelinfo farinfo = new fArtikelinfo(artkode.Trim());
                 farinfo.ShowDialog();
+                farinfo.Dispose();
 
                 CheckDataSetFocus();
             }

@@ -57,6 +57,7 @@ namespace PocketStandard {
       if (!string.IsNullOrEmpty(artkode)) {
         var f = new fArtikelinfo(artkode);
         f.ShowDialog();
+        f.Dispose();
       }
     }
     #endregion

@@ -758,6 +758,7 @@ namespace PocketStandard
 			{
 				fArtikelinfo artikelinfo = new fArtikelinfo(oArtikelHelper.oArtikel.Artkode.Trim());
 				artikelinfo.ShowDialog();
+				artikelinfo.Dispose();
 			}
 		}
 
