@@ -1,5 +1,5 @@
 /*
- * J10, J11: article info and storage-location info through fMain and the "I" button of goods
+ * Article info and storage-location info through fMain and the "I" button of goods
  * receipt: the stock list, the WE row setting and the messages for unknown codes.
  */
 namespace PocketStandard.Tests

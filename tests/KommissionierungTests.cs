@@ -1,5 +1,5 @@
 /*
- * J8, J9: picking a loading list and delivering it, through fMain "Kommissionierung", and the
+ * Picking a loading list and delivering it, through fMain "Kommissionierung", and the
  * rules they rest on: wrong article or location, quantity 0 or over the list's, the sales unit's
  * conversion factor, the differences asked before delivery.
  */

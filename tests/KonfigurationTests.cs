@@ -1,5 +1,5 @@
 /*
- * J2: the configuration through fConfig, with the settings loaded as fMain loads them, and the
+ * The configuration through fConfig, with the settings loaded as fMain loads them, and the
  * flag rule of PocketStandardTechnikSettings.
  */
 namespace PocketStandard.Tests

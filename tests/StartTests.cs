@@ -1,5 +1,5 @@
 /*
- * J1: start through fMain, with the first-run configuration and the login.
+ * The start through fMain, with the first-run configuration and the login.
  */
 namespace PocketStandard.Tests
 {

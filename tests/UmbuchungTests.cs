@@ -1,5 +1,5 @@
 /*
- * J4-J7: the transfer menu through fMain "Umbuchung ->" and its three transfer forms, and the
+ * The transfer menu through fMain "Umbuchung ->" and its three transfer forms, and the
  * rules they rest on: per-user access, the web-service check, the form flags, the depot.
  */
 namespace PocketStandard.Tests

@@ -1,5 +1,5 @@
 /*
- * J3: goods receipt through fMain "Wareneingang", and the rules it rests on: the scan helpers'
+ * Goods receipt through fMain "Wareneingang", and the rules it rests on: the scan helpers'
  * misses, the GS1-128 split and the booking from the goods-receipt location.
  */
 namespace PocketStandard.Tests

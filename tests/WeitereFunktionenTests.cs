@@ -1,5 +1,5 @@
 /*
- * J12-J16: the screens of fMain "Weitere Funktionen ->" (inventory counting, barcode assignment,
+ * The screens of fMain "Weitere Funktionen ->" (inventory counting, barcode assignment,
  * order suggestion, main location) and the rules they rest on: the inventory's date range and
  * location rule, a barcode that another article holds, the main location that goods receipt
  * then suggests.
