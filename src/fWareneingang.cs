@@ -224,7 +224,7 @@ namespace PocketStandard
 			this.Name = "fWareneingang";
 			this.Text = "Wareneingang";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-			this.Load += new System.EventHandler(this.fConfig_Load);
+			this.Load += new System.EventHandler(this.fWareneingang_Load);
 			this.ResumeLayout(false);
 		}
 
@@ -265,7 +265,7 @@ namespace PocketStandard
 			oStellplatzHelper = new StellplatzHelper(edStellplatz, laInfo, PocketStandardTechnik.Settings.Language);
 		}
 
-    private void fConfig_Load(object sender, System.EventArgs e)
+    private void fWareneingang_Load(object sender, System.EventArgs e)
 		{
 			this.Text = PocketStandardTechnikText.Wareneingang;
 			laArtikel.Text = ACSText.Artikel;
@@ -588,7 +588,7 @@ namespace PocketStandard
 			if (!string.IsNullOrEmpty(ArtID))
 			{
 				bool MengeSpecified;
-				LS.ServiceResult oServiceResult = LagerProxy.Try(
+				LagerProxy.Try(
 				  q => q.GetPDAGesamtMengeVorschlag(oStellplatzWE.Stplid, ArtID, SNID, true, true, out Menge, out MengeSpecified)
 				);
 			}
@@ -627,39 +627,39 @@ namespace PocketStandard
 				if (oServiceResult.ResultOK && (bestaende != null))
 				{
           List<DSLagermenge> Lagermenge = new List<DSLagermenge>();
-          DSLagermenge go;
+          DSLagermenge oLagermenge;
           foreach (LS.ArtSNBestand bestand in bestaende.Where(q => (q.Stellplatz == null)))
           {
-            go = Lagermenge.Where(q => (q.Depotid == bestand.DepotID) && (q.Stplid == string.Empty)).FirstOrDefault();
-					  if (go == null)
+            oLagermenge = Lagermenge.Where(q => (q.Depotid == bestand.DepotID) && (q.Stplid == string.Empty)).FirstOrDefault();
+					  if (oLagermenge == null)
 					  {
-						  go = new DSLagermenge { Depotid = bestand.DepotID, Stplid = string.Empty, Kode = "D:" + bestand.DepotKode.Trim(), Menge = 0 };
-						  Lagermenge.Add(go);
+						  oLagermenge = new DSLagermenge { Depotid = bestand.DepotID, Stplid = string.Empty, Kode = "D:" + bestand.DepotKode.Trim(), Menge = 0 };
+						  Lagermenge.Add(oLagermenge);
 					  }
-					  go.Menge += bestand.Bestand;
+					  oLagermenge.Menge += bestand.Bestand;
 					}
 
           // find warehouse locations with stock (bins)
 					foreach (LS.ArtSNBestand bestand in bestaende.Where(q => (q.Stellplatz != null)))
 					{
-						go = Lagermenge.Where(q => (q.Depotid == bestand.DepotID) && (q.Stplid == bestand.Stellplatz.Stplid)).FirstOrDefault();
-						if (go == null)
+						oLagermenge = Lagermenge.Where(q => (q.Depotid == bestand.DepotID) && (q.Stplid == bestand.Stellplatz.Stplid)).FirstOrDefault();
+						if (oLagermenge == null)
 						{
-							go = new DSLagermenge { Depotid = bestand.DepotID, Stplid = bestand.Stellplatz.Stplid, Kode = bestand.Stellplatz.Stplkode.Trim(), Menge = 0 };
-							Lagermenge.Add(go);
+							oLagermenge = new DSLagermenge { Depotid = bestand.DepotID, Stplid = bestand.Stellplatz.Stplid, Kode = bestand.Stellplatz.Stplkode.Trim(), Menge = 0 };
+							Lagermenge.Add(oLagermenge);
 						}
-						go.Menge += bestand.Bestand;
+						oLagermenge.Menge += bestand.Bestand;
 					}
 
-					foreach (DSLagermenge go1 in Lagermenge)
+					foreach (DSLagermenge oEintrag in Lagermenge)
 					{
 						if (!string.IsNullOrEmpty(this.edStellplatzinfo.Text))
 						{
-							this.edStellplatzinfo.Text = string.Format("{0}, {1}", this.edStellplatzinfo.Text, string.Format("{0}={1}", go1.Kode.Trim(), go1.Menge.ToString("")));
+							this.edStellplatzinfo.Text = string.Format("{0}, {1}", this.edStellplatzinfo.Text, string.Format("{0}={1}", oEintrag.Kode.Trim(), oEintrag.Menge.ToString("")));
 						}
 						else
 						{
-							this.edStellplatzinfo.Text = string.Format("{0}={1}", go1.Kode.Trim(), go1.Menge.ToString(""));
+							this.edStellplatzinfo.Text = string.Format("{0}={1}", oEintrag.Kode.Trim(), oEintrag.Menge.ToString(""));
 						}
 					}
 				}
