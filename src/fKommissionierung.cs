@@ -445,21 +445,21 @@ namespace PocketStandard
 
                         if (oLadelisteposition.VkMengeErfasst >= oLadelisteposition.VkMenge)
                         {
-                            bool Temp = false;
+                            bool SucheBeendet = false;
                             try
                             {
-                                while (!Temp)
+                                while (!SucheBeendet)
                                 {
                                     iPosIndexReaded++;
                                     if (iPosIndexReaded >= liLadelistenpositionen.Count())
                                     {
                                         oLadelisteposition = null;
-                                        Temp = true;
+                                        SucheBeendet = true;
                                     }
                                     else
                                     {
                                         oLadelisteposition = liLadelistenpositionen[iPosIndexReaded];
-                                        if (oLadelisteposition.VkMengeErfasst < oLadelisteposition.VkMenge) Temp = true;
+                                        if (oLadelisteposition.VkMengeErfasst < oLadelisteposition.VkMenge) SucheBeendet = true;
                                     }
 
                                 }
@@ -467,7 +467,7 @@ namespace PocketStandard
                             catch
                             {
                                 oLadelisteposition = null;
-                                Temp = true;
+                                SucheBeendet = true;
                             }
                         }
                         if (oLadelisteposition != null)
