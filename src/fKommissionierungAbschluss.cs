@@ -188,7 +188,6 @@ namespace PocketStandard {
 
     #region SetGewichtKolli
     private bool SetGewichtKolli() {
-      bool bResult = false;
       int iAnzahlKolli = 0;
       try {
         if (!string.IsNullOrEmpty(edAnzahlKolli.Text) && Convert.ToInt32(edAnzahlKolli.Text) > 0) {
@@ -201,12 +200,11 @@ namespace PocketStandard {
         return (false);
       }
 
-      decimal iGewicht = 0;
+      decimal dGewicht = 0;
       if (!string.IsNullOrEmpty(edGewicht.Text)) {
         try {
-          var val = edGewicht.Text;
-          if (Convert.ToDecimal(val) > 0) {
-            iGewicht = Math.Round(Convert.ToDecimal(val), 5);
+          if (Convert.ToDecimal(edGewicht.Text) > 0) {
+            dGewicht = Math.Round(Convert.ToDecimal(edGewicht.Text), 5);
           }
         }
         catch (Exception ex) {
@@ -216,8 +214,8 @@ namespace PocketStandard {
         }
       }
 
-      if (iAnzahlKolli > 0 || iGewicht > 0) {
-        var result = VerkaufProxy.Try(q => q.SetLieferscheineGewichtKolli(this.oLadeliste.VklfsID, iAnzahlKolli, true, 0, true, iGewicht, true, 0, true));
+      if (iAnzahlKolli > 0 || dGewicht > 0) {
+        var result = VerkaufProxy.Try(q => q.SetLieferscheineGewichtKolli(this.oLadeliste.VklfsID, iAnzahlKolli, true, 0, true, dGewicht, true, 0, true));
         if (result.ResultOK) {
           return (true);
         }
@@ -228,7 +226,7 @@ namespace PocketStandard {
       }
       else {
         laInfo.Text = PocketStandardTechnikText.GewichtEingeben;
-        return (bResult);
+        return (false);
 
       }
     }
