@@ -204,11 +204,11 @@ namespace PocketStandard
             liVkLadelisten = null;
 
             Cursor.Current = Cursors.WaitCursor;
-            ServiceResult q = VerkaufProxy.Try(LoadOffeneLadelisten);
+            ServiceResult oServiceResult = VerkaufProxy.Try(LoadOffeneLadelisten);
             Cursor.Current = Cursors.Default;
-            if (!q.ResultOK)
+            if (!oServiceResult.ResultOK)
             {
-                MessageBox.Show(Common.GetErrorFromServiceResult(q, PocketStandardTechnik.Settings.Language));
+                MessageBox.Show(Common.GetErrorFromServiceResult(oServiceResult, PocketStandardTechnik.Settings.Language));
                 this.Close();
             }
             else
@@ -228,7 +228,7 @@ namespace PocketStandard
 
         private void btAuswahl_Click(object sender, System.EventArgs e)
         {
-            if (this.liVkLadelisten.ToList().Count > 0)
+            if (this.liVkLadelisten.Length > 0)
             {
                 this.oVkLadeliste = this.liVkLadelisten[Grid.CurrentRowIndex];
             }//endif
@@ -245,7 +245,7 @@ namespace PocketStandard
 
         private void Grid_DoubleClick(object sender, System.EventArgs e)
         {
-            if (this.liVkLadelisten.ToList().Count > 0)
+            if (this.liVkLadelisten.Length > 0)
             {
                 this.oVkLadeliste = this.liVkLadelisten[Grid.CurrentRowIndex];
             }//endif
