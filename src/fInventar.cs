@@ -351,7 +351,7 @@ namespace PocketStandard
 				StplID,
 				Convert.ToDecimal(Menge),
 				true, // doCommit,
-				Pocket.ACS.Radix.Common.ConvertUserContext<UserContext>((IUserContext)PocketStandardTechnik.Settings.oUserContext)));
+				Pocket.ACS.Radix.Common.ConvertUserContext<UserContext>(PocketStandardTechnik.Settings.oUserContext)));
 			
 			if (Erg.ResultOK)
 			{
